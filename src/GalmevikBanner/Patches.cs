@@ -35,8 +35,7 @@ namespace SelectedUnitBanner
                 MethodInfo method = __instance.GetType().GetMethod("IsAgentListeningToOrders",
                                                                    BindingFlags.Instance | BindingFlags.NonPublic);
 
-                bool flag = (bool)method.Invoke(__instance, new object[] { agent });
-                if (!flag)
+                if (!(bool)method.Invoke(__instance, new object[] { agent }))
                 {
                     FieldInfo field = typeof(MissionAgentLabelView).GetField("_agentMeshes",
                                                                              BindingFlags.Instance | BindingFlags.NonPublic);

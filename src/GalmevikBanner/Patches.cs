@@ -14,7 +14,7 @@ namespace SelectedUnitBanner
     {
 
         [HarmonyPatch(typeof(MissionAgentLabelView), "UpdateSelectionVisibility")]
-        public class GalmevikPatch1
+        public class UpdateSelectionVisibilityPatch
         {
             static bool Prefix(ref Agent agent, MissionAgentLabelView __instance)
             {
@@ -28,7 +28,7 @@ namespace SelectedUnitBanner
         }
 
         [HarmonyPatch(typeof(MissionAgentLabelView), "UpdateVisibilityOfAgentMesh")]
-        public class GalmevikPatch2
+        public class UpdateVisibilityOfAgentMeshPatch
         {
             static void Postfix(MissionAgentLabelView __instance, ref Agent agent)
             {
